@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,9 +23,14 @@ public static class Scenes
 		Engine.LoadScene(name == "Menu" ? Menu : name == "GameOver" ? (System.Action)GameOver : Game);
 	}
 
-	/// <summary>The shown labels, "name: text" each.</summary>
+	/// <summary>The shown labels, "name: text" each, and where the player stands.</summary>
 	public static IEnumerable<string> Screen()
 	{
+		if (Objects.TryGetValue("Player", out GameObject player))
+		{
+			Vector3 p = player.transform.position;
+			yield return FormattableString.Invariant($"Player at x {p.x:0.##}, y {p.y:0.##}, z {p.z:0.##}");
+		}
 		foreach (Component label in labels)
 			if (Shown(label.gameObject)) yield return label.name + ": " + Text(label.name);
 	}
