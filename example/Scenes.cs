@@ -242,10 +242,17 @@ public static class Scenes
 		track.builtPlane2 = template("builtPlane2", 1).transform;
 		track.builtbomb = template("builtbomb", 1).transform;
 		track.jet = template("jet", 1).transform;
-		track.builtCoin0 = template("builtCoin0", 1).transform;
-		track.coin = template("coin", 1).transform;
-		track.cointemplate = template("cointemplate", 1).transform;
-		track.powerjettemplate = template("powerjettemplate", 1).transform;
-		track.shieldtemplate = template("shieldtemplate", 1).transform;
+		System.Func<string, string, Transform> pickup = (name, power) =>
+		{
+			PickupCollider p = template(name, 1).AddComponent<PickupCollider>();
+			p.power = power;
+			p.coinscore = track.coinscore;
+			return p.transform;
+		};
+		track.builtCoin0 = pickup("builtCoin0", "coin");
+		track.coin = pickup("coin", "coin");
+		track.cointemplate = pickup("cointemplate", "doublecoin");
+		track.powerjettemplate = pickup("powerjettemplate", "jetpack");
+		track.shieldtemplate = pickup("shieldtemplate", "shield");
 	}
 }

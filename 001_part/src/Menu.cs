@@ -4,7 +4,7 @@ using Boo.Lang;
 using UnityScript.Lang;
 
 /// <summary>
-/// Main menu. It shows the score stored under Lion_Score and handles taps on Play, Exit, Title,
+/// Main menu. It shows the score stored under High_Score and handles taps on Play, Exit, Title,
 /// Rate and Volume.
 /// </summary>
 [Serializable]
@@ -24,7 +24,7 @@ public class Menu : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		guiScore.text = Runtime.RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("Lion_Score"));
+		guiScore.text = Runtime.RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("High_Score"));
 	}
 
 	public virtual void Start()

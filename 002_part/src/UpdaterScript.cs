@@ -222,7 +222,8 @@ public class UpdaterScript : MonoBehaviour
 
     /// <summary>
     /// Turns the camera and records the start position right away. After 4 seconds it spawns the
-    /// bomber gap units behind the player, which the attack code uses as the bomb origin.
+    /// bomber gap units behind the player, which the attack code uses as the bomb origin, and
+    /// starts the attack.
     /// </summary>
     public virtual System.Collections.IEnumerator backwardstuffs()
     {
@@ -237,6 +238,7 @@ public class UpdaterScript : MonoBehaviour
             (Transform) UnityEngine.Object.Instantiate(builtbomber,
                 new Vector3(0, planeheight + 10, gameObject.transform.position.z - gap), Quaternion.Euler(0, 0, 0));
 
+        backwardsattacking = true;
         firstfly = true;
     }
 
