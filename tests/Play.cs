@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -43,4 +44,41 @@ public abstract class Play : IDisposable
 	}
 
 	protected static Transform At(string name) { return Scenes.Objects[name].transform; }
+
+	protected static T Script<T>(string name) where T : Component { return Scenes.Objects[name].Get<T>(); }
+
+	protected static void Frames(int n) { Input("wait " + n); }
+
+	/// <summary>Runs frames until done holds, at most max of them.</summary>
+	protected static bool RunUntil(Func<bool> done, int max)
+	{
+		for (int i = 0; i < max && !done(); i++) Frames(1);
+		return done();
+	}
+
+	protected static void StartRun()
+	{
+		Load("Game");
+		Frames(1);
+		Tap(400, 200);
+	}
+
+	/// <summary>A finger from (400, 200) that moves by dx, dy in one frame, then lifts.</summary>
+	protected static void Swipe(int dx, int dy)
+	{
+		string end = (400 + dx) + " " + (200 + dy);
+		Input("began 400 200", "moved " + end, "ended " + end);
+	}
+
+	/// <summary>A copy of a scene template placed ahead of the player, as UpdaterScript spawns them.</summary>
+	protected static GameObject Spawn(string template, float x, float y, float ahead)
+	{
+		var at = new Vector3(x, y, At("Player").position.z + ahead);
+		return (GameObject)UnityEngine.Object.Instantiate(Scenes.Objects[template], at, Quaternion.identity);
+	}
+
+	protected static int Count(string printed, string line)
+	{
+		return printed.Split('\n').Count(l => l.TrimEnd() == line);
+	}
 }
