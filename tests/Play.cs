@@ -18,6 +18,9 @@ public abstract class Play : IDisposable
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
 		Console.SetOut(printed);
+		// No Start resets these, so each test begins with them as a new start of the app has them.
+		UpdaterScript.backwards = false;
+		UpdaterScript.backwardsattacking = false;
 	}
 
 	public void Dispose()
