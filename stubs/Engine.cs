@@ -17,7 +17,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 1f / 60f;
+		private const float FrameTime = 1f / 60f;
 		internal const int Seed = 1;
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		internal static readonly List<Collider> colliders = new List<Collider>();

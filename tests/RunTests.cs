@@ -14,6 +14,7 @@ public class RunTests : Play
 		Input("ended 400 200");
 		Assert.True(PONMenu.playing);
 		Assert.Contains("Hero animates N-Run", Printed());
+		Assert.Equal(0, UpdaterScript.score);
 		Assert.Equal("0", Scenes.Text("score"));
 		Assert.Equal("0", Scenes.Text("coins"));
 		Assert.Equal(0, UpdaterScript.coincount);
