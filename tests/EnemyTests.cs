@@ -15,18 +15,21 @@ public class EnemyTests : Play
 	{
 		StartRun();
 		GameObject enemy = Spawn(template, 0, 0, 6);
+		GameObject next = Spawn(template, 0, 0, 30);
 		float z = enemy.transform.position.z;
 		Swipe(0, -100);
 		Frames(40);
 		Assert.True(PONMenu.playing);
+		Assert.Equal(5f, UpdaterScript.carSpeed);
 		Assert.True(enemy.transform.position.z >= z + moved - 0.01f);
 		string printed = Printed();
 		Assert.DoesNotContain("Hero animates " + fall, printed);
 		Assert.Contains(enemy.name + " " + death, printed);
 
-		StartRun();
-		enemy = Spawn(template, 0, 0, 6);
-		Frames(30);
+		// The kill leaves the next one of its kind, met once the attack is over, to end the run.
+		enemy = next;
+		z = enemy.transform.position.z;
+		Frames(100);
 		Assert.False(PONMenu.playing);
 		Assert.Equal(z, enemy.transform.position.z, 0);
 		Assert.Contains("Hero animates " + fall, Printed());

@@ -76,10 +76,9 @@ public class ColliderDogResult : MonoBehaviour
 				PONMenu.first = false;
 				// A zero fade switches the hero to Dead at once.
 				iRadar.animation.CrossFade("Dead", 0f);
+				UpdaterScript.carSpeed = 0;
 			}
 			((UnityEngine.Component)this).collider.enabled = false;
-			// Reached for both outcomes, including a kill.
-			UpdaterScript.carSpeed = 0;
 		}
 	}
 

@@ -10,7 +10,7 @@ public class ColliderRobot : MonoBehaviour
 	public GameObject Kid;
     public GameObject myContainer;
 	[System.NonSerialized]
-	public static bool killed = false;
+	public bool killed = false;
 
     public Transform gauge;
     public Transform halos;
@@ -20,8 +20,6 @@ public class ColliderRobot : MonoBehaviour
     // Use this for initialization
     public void Start()
     {
-        // killed is static, so this resets it for every robot. Once any robot is killed, the
-        // losing branch below is skipped for all of them.
         killed = false;
 	}
 

@@ -21,11 +21,8 @@ public class CollisionWarriorResult : MonoBehaviour
 
 	public GameObject LionContainer;
 
-	/// <summary>
-	/// Static, so all warriors share one flag, and Start on any instance clears it for all of them.
-	/// </summary>
 	[NonSerialized]
-	public static bool killed;
+	public bool killed;
 
 	public CollisionWarriorResult()
 	{
@@ -53,9 +50,7 @@ public class CollisionWarriorResult : MonoBehaviour
 		if (((UnityEngine.Object)other.gameObject).name == "Rooster_msh" && PONMenu.playing)
 		{
 			Debug.Log((object)"Touch ");
-			// There is no killed check here, so each contact while attacking replays the cry and
-			// the death.
-			if (GestureDetection.hitting)
+			if (GestureDetection.hitting && !killed)
 			{
 				((UnityEngine.Component)this).audio.volume = 1f;
 				((UnityEngine.Component)this).audio.PlayOneShot(monstercry);

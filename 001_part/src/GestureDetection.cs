@@ -333,7 +333,7 @@ public class GestureDetection : MonoBehaviour
                             float num3 = Time.time - startTime;
                             Vector2 a2 = touch.position - startPos;
                             float num4 = a2.magnitude;
-                            Debug.Log((object)Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition((object)num, " Ended "), (object)minSwipeDistance));
+                            Debug.Log((object)Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition((object)num4, " Ended "), (object)minSwipeDistance));
                             Vector2 position2 = touch.position;
                             if (!(Mathf.Abs(touch.position.x - startPos.x) >= comfortZoneVerticalSwipe) && !(num4 <= minSwipeDistance))
                             {
@@ -358,6 +358,7 @@ public class GestureDetection : MonoBehaviour
                                 {
                                     hitting = true;
                                     moving = true;
+                                    ((UnityEngine.Component)this).audio.PlayOneShot(swordSound);
                                     Debug.Log((object)"swordSound");
                                     if (iRadar != null)
                                     {

@@ -11,12 +11,10 @@ public class LycanCollisionResult : MonoBehaviour
     public GameObject iRadar;
     public GameObject FoxContainer;
     [System.NonSerialized]
-    public static bool killed = false;
+    public bool killed = false;
     // Use this for initialization
     public void Start()
     {
-        // Static, so it is shared by every instance of this class but kept apart from
-        // ColliderRobot.killed.
         killed = false;
 
 	}

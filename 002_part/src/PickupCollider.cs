@@ -24,10 +24,7 @@ public class PickupCollider : MonoBehaviour
                 UpdaterScript.coinmultiplier = 2;
             }
             else if (power == "shield")
-            {
                 UpdaterScript.doublelife = true;
-                UpdaterScript.doublelifefirst = true;
-            }
             else
             {
                 UpdaterScript.coincount = UpdaterScript.coincount + UpdaterScript.coinmultiplier;

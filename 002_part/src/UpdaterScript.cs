@@ -194,8 +194,8 @@ public class UpdaterScript : MonoBehaviour
         // The shield gauge starts empty, and doublelife stays off until something outside this
         // class sets it.
         lifepercent = 0;
-        doublelifefirst = false;
-        doublelifefirst = false;
+        doublelifefirst = true;
+        doublelifefirst = true;
         doublelife = false;
         doublelifelength = 400;
         gaugeheight = 0;
